@@ -43,7 +43,7 @@ namespace torneTec.EIF.GUI.Exporter.Srec
             // The control starts hidden, so VisibleChanged fires, and focuses the filename box,
             // when the wizard shows the page.
             this.Visible = false;
-            Object obj = Object.CreateObject<Object>("torneTec.EIF.GuiConfiguration");
+            torneTec.EIF.Object.Object obj = torneTec.EIF.Object.Object.CreateObject<torneTec.EIF.Object.Object>("torneTec.EIF.GuiConfiguration");
             ifGUILib = (IFGUILibrary)obj.GetInterface<IFGUILibrary>();
         }
 
