@@ -15,6 +15,7 @@ namespace torneTec.EIF.GUI.Exporter.Srec
     /// <summary>
     /// This class represents the GUI of the S-record exporter for the Exporter Configuration Manager
     /// </summary>
+    [System.Runtime.InteropServices.Guid("30D311E1-C06D-4AE7-B816-A367B26124CA")]
     public partial class ConfigDialogCtrlSrec : UserControl, IFWizChildControls
     {
         private Access access;
@@ -122,8 +123,8 @@ namespace torneTec.EIF.GUI.Exporter.Srec
         /// <returns>The id.</returns>
         public string GetHelpID()
         {
-            // The help id comes from the class type's GUID, so it stays the same for every
-            // instance.
+            // The help id comes from the class type's fixed GUID, so it stays the same for every
+            // instance and on every runtime.
             return GetType().GUID.ToString();
         }
 
@@ -180,8 +181,7 @@ namespace torneTec.EIF.GUI.Exporter.Srec
                     bool relative = false;
                     string strBaseFolder = ifGUILib.GetProjectFolder() + "\\";
                     // A path is relative when it starts with a dot, or when it neither starts with
-                    // a backslash nor has a drive colon at index 1. Because FixPath drops a single
-                    // leading backslash, "\out" becomes "out\" and counts as relative.
+                    // a backslash nor has a drive colon at index 1.
                     if (strPath.StartsWith(".") || (!strPath.StartsWith("\\") && strPath.IndexOf(":") != 1))
                     {
                         // Relative paths are anchored at the project folder, not at the process
@@ -338,10 +338,15 @@ namespace torneTec.EIF.GUI.Exporter.Srec
             }
             // A UNC prefix is restored because the split removed it. For example, "\\srv\share"
             // gives "srv\share\", which becomes "\\srv\share\". Any input containing a colon never
-            // gets the prefix.
+            // gets the prefix. A single leading separator is restored as one backslash, so "/out"
+            // becomes "\out\" and stays absolute.
             if (dir.Trim().StartsWith("\\\\") && !dir.Contains(":"))
             {
                 retStr = @"\\" + retStr;
+            }
+            else if (dir.Trim().StartsWith("\\") || dir.Trim().StartsWith("/"))
+            {
+                retStr = "\\" + retStr;
             }
             return retStr;
         }

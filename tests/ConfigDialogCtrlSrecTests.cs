@@ -94,6 +94,15 @@ namespace torneTec.EIF.GUI.Exporter.Srec.Tests
             Assert.Equal(Path.Combine("out", "a.s19"), fileName.Text);
         }
 
+        [Fact]
+        public void AbsoluteFileNameStaysAbsolute()
+        {
+            Directory.CreateDirectory("out");
+            object pageParams;
+            Control invalidCtrl;
+            Assert.True(Validate(Path.Combine(folder, "out", "a.s19"), "20", out pageParams, out invalidCtrl));
+            Assert.Equal(Path.Combine(folder, "out", "a.s19"), fileName.Text);
+        }
 
         [Fact]
         public void FileNameInMissingDirectoryIsAccepted()
@@ -107,6 +116,7 @@ namespace torneTec.EIF.GUI.Exporter.Srec.Tests
         [Theory]
         [InlineData(@"a//b\\c", @"a\b\c\")]
         [InlineData(@"\\srv\share", @"\\srv\share\")]
+        [InlineData("/data/out", @"\data\out\")]
         public void FixPathFoldsSeparatorsAndKeepsPrefix(string dir, string expected)
         {
             Assert.Equal(expected, ConfigDialogCtrlSrec.FixPath(dir));
@@ -209,6 +219,13 @@ namespace torneTec.EIF.GUI.Exporter.Srec.Tests
             Assert.Equal(new Control[] { fileName, allSegments, bytes }, controls);
             Assert.Equal(new object[3], defValues);
             Assert.Equal("Configure X", page.GetStepName("X"));
+        }
+
+        [Fact]
+        public void HelpIdIsTheTypesGuid()
+        {
+            Assert.NotEqual(Guid.Empty.ToString(), page.GetHelpID());
+            Assert.Equal(typeof(ConfigDialogCtrlSrec).GUID.ToString(), page.GetHelpID());
         }
     }
 }
