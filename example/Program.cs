@@ -117,7 +117,7 @@ namespace torneTec.EIF.GUI.Exporter.Srec.Example
         /// This method returns the current project folder of the host.
         /// </summary>
         /// <returns>The project folder</returns>
-        public static string ProjectFolder()
+        private static string ProjectFolder()
         {
             return torneTec.EIF.Object.Object.CreateObject<torneTec.EIF.Object.Object>("torneTec.EIF.GuiConfiguration").GetInterface<IFGUILibrary>().GetProjectFolder();
         }
