@@ -256,11 +256,17 @@ namespace torneTec.EIF.GUI.Exporter.Srec
                     retError = "The Export file path '" + strPath + "' is not a valid directory path. ";
                     try
                     {
-                        // A missing directory is probed by creating it and deleting it again. If
-                        // this succeeds, control falls through to the end and the name is accepted
+                        // A missing directory is probed by creating it and deleting it again from
+                        // its highest missing level, so no created level is left behind. If this
+                        // succeeds, control falls through to the end and the name is accepted
                         // even though the directory does not exist yet.
+                        string strTop = strPath2;
+                        while ((Path.GetDirectoryName(strTop) != null) && !Directory.Exists(Path.GetDirectoryName(strTop)))
+                        {
+                            strTop = Path.GetDirectoryName(strTop);
+                        }
                         Directory.CreateDirectory(strPath2);
-                        Directory.Delete(strPath2);
+                        Directory.Delete(strTop, true);
                     }
                     catch (PathTooLongException ex)
                     {
@@ -612,6 +618,7 @@ namespace torneTec.EIF.GUI.Exporter.Srec
                 // a project-relative form.
                 textBoxExportFileName_Leave(null, null);
             }
+            dlg.Dispose();
         }
 
         /// <summary>
