@@ -254,7 +254,7 @@ namespace torneTec.EIF.GUI.Exporter.Srec
         #region Private variables
         private string dlgTitle = "Exporter Configuration Manager";
         private string oldExportFilename = "";
-        private string oldBypesPerLine = "20";
+        private string oldBytesPerLine = "20";
         #endregion
 
 

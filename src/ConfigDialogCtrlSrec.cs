@@ -699,7 +699,7 @@ namespace torneTec.EIF.GUI.Exporter.Srec
         /// <param name="e">Not used</param>
         private void textBoxBytesPerLine_Enter(object sender, EventArgs e)
         {
-            oldBypesPerLine = textBoxBytesPerLine.Text;
+            oldBytesPerLine = textBoxBytesPerLine.Text;
         }
 
         /// <summary>
@@ -712,7 +712,7 @@ namespace torneTec.EIF.GUI.Exporter.Srec
         {
             if (Visible)
             {
-                if (textBoxBytesPerLine.Text != oldBypesPerLine)
+                if (textBoxBytesPerLine.Text != oldBytesPerLine)
                 {
                     string retError = "";
                     if (!CheckValue(textBoxBytesPerLine.Text, out retError))
@@ -720,11 +720,11 @@ namespace torneTec.EIF.GUI.Exporter.Srec
                         MessageBox.Show(retError, dlgTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         // An invalid entry is rolled back to the value captured on Enter, so the
                         // box only holds values in the range 1 to 64 once focus leaves it.
-                        textBoxBytesPerLine.Text = oldBypesPerLine;
+                        textBoxBytesPerLine.Text = oldBytesPerLine;
                     }
                     else
                     {
-                        oldBypesPerLine = textBoxBytesPerLine.Text;
+                        oldBytesPerLine = textBoxBytesPerLine.Text;
                     }
                 }
             }
