@@ -151,7 +151,7 @@ namespace torneTec.EIF.GUI.Exporter.Srec
 
             //get filename and check for invalid filename symbols.
             string strF = fileName.Substring(fileName.LastIndexOf("\\") + 1).Trim();
-            if (r.IsMatch(strF))
+            if (rInvalidChars.IsMatch(strF))
             {
                 retError = "The Export filename '" + strF + "' contains characters that are not allowed for file names. A file name must not contain one of the following characters: \\ / : * ? \" < > |.";
                 return false;
@@ -594,7 +594,7 @@ namespace torneTec.EIF.GUI.Exporter.Srec
 
             // A name with forbidden characters or a directory that does not exist is blanked, so
             // the dialog opens with defaults instead of those values.
-            if (r.IsMatch(fName))
+            if (rInvalidChars.IsMatch(fName))
             {
                 fName = "";
             }
@@ -756,6 +756,6 @@ namespace torneTec.EIF.GUI.Exporter.Srec
         /// <summary>
         /// A regular expression to find invalid characters for filenames and paths.
         /// </summary>
-        private static Regex r = new System.Text.RegularExpressions.Regex("[" + Regex.Escape(@"\/:*?" + "\"" + @"<>|") + "]", RegexOptions.Compiled);
+        private static Regex rInvalidChars = new System.Text.RegularExpressions.Regex("[" + Regex.Escape(@"\/:*?" + "\"" + @"<>|") + "]", RegexOptions.Compiled);
     }
 }
