@@ -45,7 +45,7 @@ namespace torneTec.EIF.GUI.Exporter.Srec
             // when the wizard shows the page.
             this.Visible = false;
             torneTec.EIF.Object.Object obj = torneTec.EIF.Object.Object.CreateObject<torneTec.EIF.Object.Object>("torneTec.EIF.GuiConfiguration");
-            ifGUILib = (IFGUILibrary)obj.GetInterface<IFGUILibrary>();
+            ifGUILib = obj.GetInterface<IFGUILibrary>();
         }
 
         /// <summary>
@@ -448,7 +448,7 @@ namespace torneTec.EIF.GUI.Exporter.Srec
                 pressedKey = Keys.Space;
                 // The selection is captured before the grid handles the key, so all selected rows
                 // still take part.
-                selectedRows = new List<DataGridViewRow>(dataGridViewSegments.SelectedRows.Cast<DataGridViewRow>().ToList());
+                selectedRows = dataGridViewSegments.SelectedRows.Cast<DataGridViewRow>().ToList();
                 SelectCheckBoxes(valueForAllSelections);
             }
         }
@@ -521,7 +521,7 @@ namespace torneTec.EIF.GUI.Exporter.Srec
             {
                 if (dataGridViewSegments.SelectedRows.Count > 1)
                 {
-                    selectedRows = new List<DataGridViewRow>(dataGridViewSegments.SelectedRows.Cast<DataGridViewRow>().ToList());
+                    selectedRows = dataGridViewSegments.SelectedRows.Cast<DataGridViewRow>().ToList();
                     return;
                 }
             }
